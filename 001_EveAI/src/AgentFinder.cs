@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+
+namespace EveAI
+{
+	public class AgentFinder
+	{
+		private DataCore core;
+		private List<Agent> agents = new List<Agent>();
+
+		public AgentFinder(DataCore core)
+		{
+			this.core = core;
+		}
+
+		public List<Agent> Agents
+		{
+			get { return agents; }
+		}
+		/// <summary>
+		/// Each search replaces the agents list, so the Sort methods act only on the most recent
+		/// result.
+		/// </summary>
+		public List<Agent> FindAgents(int minLevel, int minQuality)
+		{
+			agents = new List<Agent>();
+			foreach(Agent agent in core.Agents)
+			{
+				if(agent.Level >= minLevel && agent.Quality >= minQuality)
+				{
+					agents.Add(agent);
+				}
+			}
+			return agents;
+		}
+		/// <summary>
+		/// Agents without a station are skipped. A station's SolarSystem must not be null.
+		/// </summary>
+		public List<Agent> FindAgents(int minLevel, int minQuality, double minSystemSecurity)
+		{
+			agents = new List<Agent>();
+			foreach(Agent agent in core.Agents)
+			{
+				if(agent.Level >= minLevel && agent.Quality >= minQuality && agent.Station != null)
+				{
+					if(agent.Station.SolarSystem.Security >= minSystemSecurity)
+					{
+						agents.Add(agent);
+					}
+				}
+			}
+			return agents;
+		}
+		/// <summary>
+		/// Division.None matches every division. Here the security test is strictly greater than
+		/// the minimum, while the overload above uses &gt;=.
+		/// </summary>
+		public List<Agent> FindAgents(Division division, int minLevel, int minQuality, double minSystemSecurity, int securitySustainedForNumberOfSystems)
+		{
+			agents = new List<Agent>();
+			foreach(Agent agent in core.Agents)
+			{
+				if(agent.Level >= minLevel && agent.Quality >= minQuality && agent.Station != null)
+				{
+					if(division == Division.None || agent.Division == division)
+					{
+						// A fresh list for each agent, so systems visited for one agent don't
+						// limit the walk for the next.
+						List<SolarSystem> checkedSystems = new List<SolarSystem>();
+						double minSecFound = CheckSystem(agent.Station.SolarSystem, checkedSystems, securitySustainedForNumberOfSystems);
+						if(minSecFound > minSystemSecurity)
+						{
+							agents.Add(agent);
+						}
+					}
+				}
+			}
+			return agents;
+		}
+
+		public void SortByName()
+		{
+			agents.Sort(new Comparison<Agent>(SortByName));
+		}
+		public void SortByLevelAndQuality()
+		{
+			agents.Sort(new Comparison<Agent>(SortByLevel));
+		}
+		public void SortByDivisionAndName()
+		{
+			agents.Sort(new Comparison<Agent>(SortByDivisionAndName));
+		}
+
+		private static int SortByName(Agent a, Agent b)
+		{
+			return a.Name.CompareTo(b.Name);
+		}
+		/// <summary>
+		/// Descending: higher level first, then higher quality within the same level.
+		/// </summary>
+		private static int SortByLevel(Agent a, Agent b)
+		{
+			int i;
+			i = b.Level.CompareTo(a.Level);
+			if(i == 0)
+				return b.Quality.CompareTo(a.Quality);
+			return i;
+		}
+		private static int SortByDivisionAndName(Agent a, Agent b)
+		{
+			int i;
+			i = a.Division.CompareTo(b.Division);
+			if(i == 0)
+				return a.Name.CompareTo(b.Name);
+			return i;
+		}
+
+		/// <summary>
+		/// Returns the lowest security within depth-1 jumps. Depth 1 checks sys alone. At depth 2,
+		/// with sys at 0.9 and neighbours at 0.4 and 0.7, the result is 0.4. Each system is entered
+		/// once per search, but the starting one is never added and can be reached again.
+		/// </summary>
+		private double CheckSystem(SolarSystem sys, List<SolarSystem> checkedSystems, int depth)
+		{
+			double minSecFound = sys.Security;
+			if(depth > 1)
+			{
+				foreach(SolarSystem next in sys.Jumps)
+				{
+					if(!checkedSystems.Contains(next))
+					{
+						checkedSystems.Add(next);
+						minSecFound = Math.Min(minSecFound, CheckSystem(next, checkedSystems, depth - 1));
+					}
+				}
+			}
+			return minSecFound;
+		}
+	}
+}
