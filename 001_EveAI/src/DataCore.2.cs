@@ -23,6 +23,11 @@ namespace EveAI
 	/// Raised for each solar system point drawn on a map.
 	/// </summary>
 	public delegate void MapPointDrawingEventHandler(MapServices map, System.Drawing.Graphics g, System.Drawing.PointF point, SolarSystem system);
+
+	/// <summary>
+	/// Returns the tooltip text for a solar system; system is null when none is under the cursor.
+	/// </summary>
+	public delegate string ToolTipEventHandler(SolarSystem system);
 	
 	[Flags()]
 	[Serializable()]
@@ -129,6 +134,10 @@ namespace EveAI
 		ResearchAndDevelopment,
 		Security,
 		Storage,
-		Surveillance
+		Surveillance,
+		/// <summary>
+		/// Matches every division in AgentFinder; it stands last so no stored number changes.
+		/// </summary>
+		None
 	}
 }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using EveAI;
+using Region = EveAI.Region;
 
 namespace CentralEveAI
 {
