@@ -36,6 +36,7 @@ namespace EveAI.Live
 		
 		protected override void ProcessXMLData(System.Xml.XmlNode resultNode) {
 			data.Clear();
+			dataDictionary.Clear();
 
 			// A synthetic "Universe" entry with ID 0 is always first in the list.
 			AllianceEntry universe = new AllianceEntry();
