@@ -39,19 +39,21 @@ namespace CentralEveAI
         {
             EveAI.Stuff.StuffFileEntry entry = (EveAI.Stuff.StuffFileEntry)displayFiles.SelectedItem;
             string filename = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), entry.FileName);
-            SaveFile(entry, filename);
-            statusLabel.Text = "File saved as: " + filename;
+            if (SaveFile(entry, filename))
+                statusLabel.Text = "File saved as: " + filename;
         }
 
-        private void SaveFile(EveAI.Stuff.StuffFileEntry entry, string path)
+        private bool SaveFile(EveAI.Stuff.StuffFileEntry entry, string path)
         {
             try
             {
                 currentStuff.SaveEntryAs(entry, path);
+                return true;
             }
             catch
             {
                 statusLabel.Text = "Error saving file";
+                return false;
             }
         }
 
@@ -64,22 +66,23 @@ namespace CentralEveAI
             if (result == DialogResult.OK)
             {
                 filename = saveDialog.FileName;
-                SaveFile(entry, filename);
-                statusLabel.Text = "File saved as: " + filename;
+                if (SaveFile(entry, filename))
+                    statusLabel.Text = "File saved as: " + filename;
             }
         }
 
         private void doSaveAll_Click(object sender, EventArgs e)
         {
             string filename;
+            bool saved = true;
             foreach (EveAI.Stuff.StuffFileEntry entry in currentStuff.Entries)
             {
                 filename = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), entry.FileName);
                 statusLabel.Text = "Saving: " + entry.FileName;
                 statusStrip.Refresh();
-                SaveFile(entry, filename);
+                saved &= SaveFile(entry, filename);
             }
-            statusLabel.Text = "All files saved";
+            statusLabel.Text = saved ? "All files saved" : "Error saving file";
         }
 
         private void displayFiles_SelectedIndexChanged(object sender, EventArgs e)
