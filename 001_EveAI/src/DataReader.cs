@@ -549,6 +549,7 @@ namespace EveAI
 				
 				p.Product.CorrespondingBlueprint = found;
 				found.Blueprint = p;
+				core.BlueprintTypes.Add(p);
 			}
 			
 			DeInitDataStream();
