@@ -84,7 +84,7 @@ namespace EveAI.Live
 			if(!Process(answer))
 				return false;
 			if(PersistData)
-				File.WriteAllText(Path.Combine(Environment.CurrentDirectory, PersistFileName()), answer);
+				File.WriteAllText(PersistFileName(), answer);
 			return true;
 		}
 
@@ -93,7 +93,7 @@ namespace EveAI.Live
 		/// </summary>
 		public bool UpdateData(bool useSavedData)
 		{
-			string fileName = Path.Combine(Environment.CurrentDirectory, PersistFileName());
+			string fileName = PersistFileName();
 			if(useSavedData && File.Exists(fileName))
 				return UpdateData(fileName);
 			return UpdateData();
@@ -120,14 +120,15 @@ namespace EveAI.Live
 		}
 
 		/// <summary>
-		/// PersistFileNameInternal with each character that a file name can't hold replaced.
+		/// PersistFileNameInternal in the current directory, with each character that a file name
+		/// can't hold replaced.
 		/// </summary>
 		private string PersistFileName()
 		{
 			string name = PersistFileNameInternal;
 			foreach(char c in Path.GetInvalidFileNameChars())
 				name = name.Replace(c, '-');
-			return name;
+			return Path.Combine(Environment.CurrentDirectory, name);
 		}
 	}
 }
