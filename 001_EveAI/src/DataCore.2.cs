@@ -9,14 +9,14 @@ namespace EveAI
 	public enum DataTypes
 	{
 		/// <summary>
-		/// Names is 0 and All equals Names. Celestials (3) has the same bits as Products |
-		/// BasicMapData.
+		/// Names is 0, so every request holds it: agents always need their names. Celestials
+		/// hold the bits of Products and BasicMapData too, since they link to both.
 		/// </summary>
 		Names = 0,
 		Products = 1,
 		BasicMapData = 2,
-		Celestials = 3,
-		All = Names
+		Celestials = 4 | Products | BasicMapData,
+		All = Names | Products | BasicMapData | Celestials
 	}
 
 	/// <summary>

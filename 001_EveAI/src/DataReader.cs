@@ -58,7 +58,7 @@ namespace EveAI
 		}
 
 		public void Read() {
-			Read(DataTypes.Names);
+			Read(DataTypes.All);
 		}
 		
 		/// <summary>
@@ -76,10 +76,10 @@ namespace EveAI
 			ReadMarketGroups();
 			ReadRaces();
 			
-			if(typesToRead == DataTypes.Names)
+			if((typesToRead & DataTypes.Names) == DataTypes.Names)
 				ReadNames();
 			
-			if((typesToRead | DataTypes.BasicMapData) == DataTypes.BasicMapData) {
+			if((typesToRead & DataTypes.BasicMapData) == DataTypes.BasicMapData) {
 				ReadRegions();
 				ReadConstellations();
 				ReadSolarSystems();
@@ -90,13 +90,13 @@ namespace EveAI
 			ReadAgents();
 			ReadSchools();
 			
-			if((typesToRead | DataTypes.Products) == DataTypes.Products) {
+			if((typesToRead & DataTypes.Products) == DataTypes.Products) {
 				ReadProductTypes();
 				ReadActivityData();
 				ReadBlueprintTypes();
 			}
 
-			if((typesToRead | DataTypes.Celestials) == DataTypes.Celestials) {
+			if((typesToRead & DataTypes.Celestials) == DataTypes.Celestials) {
 				ReadCelestials();
 			}
 			
@@ -561,7 +561,7 @@ namespace EveAI
 		void InitDataStream(string fileName) {
 			// FileMode.Open throws FileNotFoundException for a missing dump. Only one file is open
 			// at a time, held in the reader field.
-			System.IO.Stream stream = new System.IO.FileStream(System.IO.Path.Combine(dataDirectory, fileName), System.IO.FileMode.Open);
+			System.IO.Stream stream = new System.IO.FileStream(System.IO.Path.Combine(dataDirectory, fileName), System.IO.FileMode.Open, System.IO.FileAccess.Read);
 			reader = new System.IO.StreamReader(stream);
 			// First dump header
 			reader.ReadLine();

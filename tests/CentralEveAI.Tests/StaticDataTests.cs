@@ -57,6 +57,24 @@ namespace CentralEveAI.Tests
 		}
 
 		[Fact]
+		public void ReadTakesTheRequestedDataAndWhatItNeeds()
+		{
+			DataCore names = new DataCore();
+			new DataReader(names, Stubs.DataFolder).Read(DataTypes.Names);
+			Assert.Equal(new[] { 8, 0, 0, 0 }, new[] { names.Agents.Count, names.SolarSystems.Count, names.ProductTypes.Count, names.Celestials.Count });
+
+			DataCore both = new DataCore();
+			new DataReader(both, Stubs.DataFolder).Read(DataTypes.Products | DataTypes.BasicMapData);
+			Assert.Equal(new[] { 8, 8, 24, 0 }, new[] { both.Agents.Count, both.SolarSystems.Count, both.ProductTypes.Count, both.Celestials.Count });
+			Assert.Equal("Ilka Varro", both.Agents[0].Name);
+
+			// Celestials link to product types and systems, so those are read with them.
+			DataCore celestials = new DataCore();
+			new DataReader(celestials, Stubs.DataFolder).Read(DataTypes.Celestials);
+			Assert.Equal(new[] { 8, 8, 24, 4 }, new[] { celestials.Agents.Count, celestials.SolarSystems.Count, celestials.ProductTypes.Count, celestials.Celestials.Count });
+		}
+
+		[Fact]
 		public void CompressKeepsEveryList()
 		{
 			List<Agent> agents = new List<Agent>(core.Agents);
