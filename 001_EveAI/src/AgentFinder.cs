@@ -52,8 +52,8 @@ namespace EveAI
 			return agents;
 		}
 		/// <summary>
-		/// Division.None matches every division. Here the security test is strictly greater than
-		/// the minimum, while the overload above uses &gt;=.
+		/// Division.None matches every division. Like the overload above, the minimum security
+		/// itself counts.
 		/// </summary>
 		public List<Agent> FindAgents(Division division, int minLevel, int minQuality, double minSystemSecurity, int securitySustainedForNumberOfSystems)
 		{
@@ -64,11 +64,11 @@ namespace EveAI
 				{
 					if(division == Division.None || agent.Division == division)
 					{
-						// A fresh list for each agent, so systems visited for one agent don't
+						// A fresh dictionary for each agent, so systems visited for one agent don't
 						// limit the walk for the next.
-						List<SolarSystem> checkedSystems = new List<SolarSystem>();
+						Dictionary<SolarSystem, int> checkedSystems = new Dictionary<SolarSystem, int>();
 						double minSecFound = CheckSystem(agent.Station.SolarSystem, checkedSystems, securitySustainedForNumberOfSystems);
-						if(minSecFound > minSystemSecurity)
+						if(minSecFound >= minSystemSecurity)
 						{
 							agents.Add(agent);
 						}
@@ -117,19 +117,21 @@ namespace EveAI
 
 		/// <summary>
 		/// Returns the lowest security within depth-1 jumps. Depth 1 checks sys alone. At depth 2,
-		/// with sys at 0.9 and neighbours at 0.4 and 0.7, the result is 0.4. Each system is entered
-		/// once per search, but the starting one is never added and can be reached again.
+		/// with sys at 0.9 and neighbours at 0.4 and 0.7, the result is 0.4. checkedSystems holds the
+		/// depth each system was entered with; a system is entered again only with more depth left,
+		/// so one first reached by a longer path still gets its neighbours checked.
 		/// </summary>
-		private double CheckSystem(SolarSystem sys, List<SolarSystem> checkedSystems, int depth)
+		private double CheckSystem(SolarSystem sys, Dictionary<SolarSystem, int> checkedSystems, int depth)
 		{
 			double minSecFound = sys.Security;
 			if(depth > 1)
 			{
 				foreach(SolarSystem next in sys.Jumps)
 				{
-					if(!checkedSystems.Contains(next))
+					int checkedDepth;
+					if(!checkedSystems.TryGetValue(next, out checkedDepth) || checkedDepth < depth - 1)
 					{
-						checkedSystems.Add(next);
+						checkedSystems[next] = depth - 1;
 						minSecFound = Math.Min(minSecFound, CheckSystem(next, checkedSystems, depth - 1));
 					}
 				}

@@ -103,15 +103,20 @@ namespace CentralEveAI.Tests
 			finder.SortByLevelAndQuality();
 			Assert.Equal(new[] { "Gale Rusk", "Cala Mirren", "Bren Osk", "Ilka Varro", "Hale Venn" }, finder.Agents.Select(a => a.Name));
 
-			// Division.None takes every division; Drusk (-0.3) is not above 0.
+			// Division.None takes every division; Drusk (-0.3) is below 0.
 			finder.FindAgents(Division.None, 1, 0, 0.0, 1);
 			finder.SortByDivisionAndName();
 			Assert.Equal(new[] { "Hale Venn", "Bren Osk", "Gale Rusk", "Cala Mirren", "Dov Harrek", "Ilka Varro" }, finder.Agents.Select(a => a.Name));
 
-			// Halden and its neighbours are at least 0.7; one jump further is Ostra at 0.5, which is
-			// not above 0.5.
-			Assert.Equal(new[] { "Ilka Varro" }, finder.FindAgents(Division.Security, 1, 0, 0.5, 2).Select(a => a.Name));
-			Assert.Empty(finder.FindAgents(Division.Security, 1, 0, 0.5, 3));
+			// Halden and its neighbours are at least 0.7; one jump further is Ostra at 0.5, which
+			// meets a minimum of 0.5 but not one of 0.6.
+			Assert.Equal(new[] { "Ilka Varro" }, finder.FindAgents(Division.Security, 1, 0, 0.6, 2).Select(a => a.Name));
+			Assert.Equal(new[] { "Ilka Varro" }, finder.FindAgents(Division.Security, 1, 0, 0.5, 3).Select(a => a.Name));
+			Assert.Empty(finder.FindAgents(Division.Security, 1, 0, 0.6, 3));
+
+			// From Morrow the walk first reaches Ostra by way of Halden and back, three jumps; yet
+			// Ostra is a neighbour, so Tarsis (0.4) and Vael (0.2) lie within three jumps too.
+			Assert.Equal(new[] { "Gale Rusk" }, finder.FindAgents(Division.Distribution, 1, 0, 0.3, 4).Select(a => a.Name));
 		}
 
 		[Fact]
