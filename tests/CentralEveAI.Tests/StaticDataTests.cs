@@ -194,6 +194,8 @@ namespace CentralEveAI.Tests
 				stuff.SaveEntryAs(stuff.Entries[1], target);
 				Assert.Equal("0123456789", File.ReadAllText(target));
 				Assert.Throws<IOException>(() => stuff.SaveEntryAs(stuff.Entries[1], target));
+				stuff.SaveEntryAs(stuff.Entries[0], "readme.txt");
+				Assert.Equal("Hello.", File.ReadAllText("readme.txt"));
 
 				WriteStuff("bad.stuff", 1, "readme.txt", "Hello.");
 				Assert.Throws<FormatException>(() => new StuffFile("bad.stuff"));

@@ -74,7 +74,7 @@ namespace EveAI.Stuff
 		}
 
 		public void SaveEntryAs(StuffFileEntry entry, string fileName) {
-			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
 			// CreateNew throws IOException if the target file already exists.
 			System.IO.Stream file = new FileStream(fileName, FileMode.CreateNew);
 			
