@@ -69,6 +69,9 @@ namespace CentralEveAI.Tests
 				size.Text = "-5";
 				typeof(ComboBox).GetMethod("OnTextUpdate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(size, new object[] { EventArgs.Empty });
 				Assert.Equal(new Size(panel.Width - 10, panel.Height - 10), control.Map.Image.Size);
+				// A panel of 10 pixels or less, as in a minimised window.
+				control.Size = new Size(8, 8);
+				Assert.Equal(new Size(1, 1), control.Map.Image.Size);
 			}
 		}
 

@@ -105,8 +105,9 @@ namespace CentralEveAI
                 if (manualSize.IsEmpty)
                 {
                     // Example: a 576x554 panel gives a 566x544 bitmap. The scroll minimum then
-                    // stays below the panel size and no scrollbars appear.
-                    map.Image = new Bitmap(scrollPanel.Size.Width - 10, scrollPanel.Size.Height - 10);
+                    // stays below the panel size and no scrollbars appear. A panel of 10 pixels or
+                    // less still gets a bitmap of one pixel.
+                    map.Image = new Bitmap(Math.Max(1, scrollPanel.Size.Width - 10), Math.Max(1, scrollPanel.Size.Height - 10));
                 }
                 else
                 {

@@ -46,14 +46,10 @@ namespace CentralEveAI
 			MarketPriceSetEditor editor = new MarketPriceSetEditor();
 			editor.Prices = prices;
 
-			// The window, its tabs and their pages get their size before the controls go in, since
-			// MapControl can't draw a map of a negative size.
 			Form window = new Form();
 			window.Text = "CentralEveAI";
 			window.ClientSize = new System.Drawing.Size(760, 620);
-			window.MinimumSize = window.Size;
 			TabControl tabs = new TabControl();
-			tabs.Size = window.ClientSize;
 			tabs.Dock = DockStyle.Fill;
 			window.Controls.Add(tabs);
 			AddTab(tabs, "Map", map);
@@ -69,8 +65,6 @@ namespace CentralEveAI
 		{
 			TabPage page = new TabPage(title);
 			tabs.TabPages.Add(page);
-			// Mono sizes a tab page only when the window is shown.
-			page.Bounds = tabs.DisplayRectangle;
 			control.Dock = DockStyle.Fill;
 			page.Controls.Add(control);
 		}
