@@ -59,6 +59,24 @@ namespace CentralEveAI.Tests
 		}
 
 		[Fact]
+		public void PriceEditorEditsTheChosenProductAtAnyPrice()
+		{
+			MarketPriceSet prices = new MarketPriceSet(core);
+			prices.MarketPrices[Product("Morphite")] = 2500000000;
+			using (MarketPriceSetEditor editor = new MarketPriceSetEditor())
+			{
+				editor.Prices = prices;
+				NumericUpDown selector = Stubs.Find<NumericUpDown>(editor, "priceSelector");
+				// No product is chosen yet, so the price belongs to none.
+				selector.Value = 5;
+				Assert.Equal(17, prices.MarketPrices.Count);
+
+				Stubs.Find<ListBox>(editor, "marketPrices").SelectedItem = Product("Morphite");
+				Assert.Equal(2500000000m, selector.Value);
+			}
+		}
+
+		[Fact]
 		public void SavedPricesComeBackInANewSet()
 		{
 			using (new TempDirectory())

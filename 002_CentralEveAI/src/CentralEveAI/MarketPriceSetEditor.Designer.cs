@@ -54,9 +54,9 @@ namespace CentralEveAI
             this.priceSelector.DecimalPlaces = 2;
             this.priceSelector.Location = new System.Drawing.Point(155, 3);
             this.priceSelector.Maximum = new decimal(new int[] {
-            1000000000,
-            0,
-            0,
+            -1,
+            -1,
+            -1,
             0});
             this.priceSelector.Name = "priceSelector";
             this.priceSelector.Size = new System.Drawing.Size(120, 20);

@@ -48,12 +48,13 @@ namespace CentralEveAI
 		{
 			selectedProduct=(ProductType)marketPrices.SelectedItem;
 			if (selectedProduct == null) return;
-			// Stored prices must fit the selector's 0 to 1,000,000,000 range or setting Value
-			// throws. Setting it also raises ValueChanged, which writes the same price back.
+			// Stored prices must not be negative or setting Value throws. Setting it also raises
+			// ValueChanged, which writes the same price back.
 			priceSelector.Value=(decimal)prices.MarketPrices[selectedProduct];
 		}
 		void priceSelector_ValueChanged(object sender, EventArgs e)
 		{
+			if (selectedProduct == null) return;
 			prices.MarketPrices[selectedProduct] = (double)priceSelector.Value;
 		}
 	}
