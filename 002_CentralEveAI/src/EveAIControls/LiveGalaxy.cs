@@ -217,6 +217,8 @@ namespace EveAIControls
                 c.CenterColor = Color.FromArgb(128, Color.Black);
                 c.SurroundColors = new Color[] { Color.Transparent };
                 g.FillRectangle(c, point.X - baseSize / 2, point.Y - baseSize / 2, baseSize, baseSize);
+                c.Dispose();
+                path.Dispose();
             }
             float scaledPenSize = 1 + map.PointSize / 8f * mapEntry.SovereigntyLevel;
             float shade = scaledPenSize / 2;
@@ -234,6 +236,7 @@ namespace EveAIControls
             float offset;
             offset = map.PointSize / 2f;
             g.DrawRectangle(pen, point.X - offset + shade, point.Y - offset + shade, map.PointSize - shade, map.PointSize - shade);
+            pen.Dispose();
             if (map.ShowNames)
             {
                 g.DrawString(system.Name, SystemFonts.DefaultFont, Brushes.Black, point);
@@ -262,7 +265,7 @@ namespace EveAIControls
             int index = e.Index;
             if (index >= allianceBrushes.Count)
             {
-                brush = new SolidBrush(Color.White);
+                brush = Brushes.White;
             }
             else
             {
@@ -271,7 +274,7 @@ namespace EveAIControls
             int columnSize = e.Bounds.Height;
             e.Graphics.FillRectangle(brush, e.Bounds.Left, e.Bounds.Top, columnSize, columnSize);
             Brush grayBrush = Brushes.LightGray;
-            float barSize = (e.Bounds.Width - columnSize) * ((float)alliances[index].SystemCount / (float)alliances[1].SystemCount);
+            float barSize = (e.Bounds.Width - columnSize) * ((float)alliances[index].SystemCount / (float)alliances[Math.Min(1, alliances.Count - 1)].SystemCount);
             e.Graphics.FillRectangle(grayBrush, (float)(e.Bounds.Left + columnSize), (float)e.Bounds.Top, barSize, (float)e.Bounds.Height);
             e.Graphics.DrawString(alliances[index].ToString(), e.Font, Brushes.Black,
                 e.Bounds.Left + columnSize, e.Bounds.Top);
