@@ -45,22 +45,22 @@ namespace EveAI.Live
 			data.Add(universe);
 			dataDictionary.Add(universe.AllianceID, universe);
 
-			XmlNode someKindOfRowset = resultNode["rowset"];
-			foreach(XmlNode rowsetAntiquery in someKindOfRowset.ChildNodes) {
-				AllianceEntry a = new AllianceEntry();
-				a.Name = rowsetAntiquery.Attributes["name"].Value;
+			XmlNode rowset = resultNode["rowset"];
+			foreach(XmlNode row in rowset.ChildNodes) {
+				AllianceEntry alliance = new AllianceEntry();
+				alliance.Name = row.Attributes["name"].Value;
 				// Every attribute must be present; a missing one throws NullReferenceException.
-				a.AllianceID = int.Parse(rowsetAntiquery.Attributes["allianceID"].Value);
-				a.ExecutorCorpID = int.Parse(rowsetAntiquery.Attributes["executorCorpID"].Value);
-				a.MemberCount = int.Parse(rowsetAntiquery.Attributes["memberCount"].Value);
-				a.ShortName = rowsetAntiquery.Attributes["shortName"].Value;
+				alliance.AllianceID = int.Parse(row.Attributes["allianceID"].Value);
+				alliance.ExecutorCorpID = int.Parse(row.Attributes["executorCorpID"].Value);
+				alliance.MemberCount = int.Parse(row.Attributes["memberCount"].Value);
+				alliance.ShortName = row.Attributes["shortName"].Value;
 				// Dates are parsed with the fixed culture of EveApi rather than the machine's
 				// culture.
-				a.StartDate = DateTime.Parse(rowsetAntiquery.Attributes["startDate"].Value, EveApi.transferCulture);
+				alliance.StartDate = DateTime.Parse(row.Attributes["startDate"].Value, EveApi.transferCulture);
 
-				data.Add(a);
+				data.Add(alliance);
 				// Duplicate alliance IDs throw ArgumentException.
-				dataDictionary.Add(a.AllianceID, a);
+				dataDictionary.Add(alliance.AllianceID, alliance);
 			}
 		}
 	}
