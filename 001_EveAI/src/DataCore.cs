@@ -34,10 +34,7 @@ namespace EveAI
 		{
 			get { return productTypes; }
 		}
-		/// <summary>
-		/// Returns the whole list of market groups despite the singular name.
-		/// </summary>
-		public List<MarketGroup> MarketGroup
+		public List<MarketGroup> MarketGroups
 		{
 			get { return marketGroups; }
 		}
@@ -84,9 +81,9 @@ namespace EveAI
 		public List<MarketGroup> GetMarketGroupChildren(MarketGroup parent)
 		{
 			List<MarketGroup> list = new List<MarketGroup>();
-			foreach(MarketGroup children in marketGroups)
-				if(children.ParentGroup == parent)
-					list.Add(children);
+			foreach(MarketGroup child in marketGroups)
+				if(child.ParentGroup == parent)
+					list.Add(child);
 			return list;
 		}
 		/// <summary>

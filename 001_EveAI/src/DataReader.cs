@@ -115,7 +115,7 @@ namespace EveAI
 			core.BlueprintTypes.Capacity = core.BlueprintTypes.Count;
 			core.Celestials.Capacity = core.Celestials.Count;
 			core.Constellations.Capacity = core.Constellations.Count;
-			core.MarketGroup.Capacity = core.MarketGroup.Count;
+			core.MarketGroups.Capacity = core.MarketGroups.Count;
 			core.ProductTypes.Capacity = core.ProductTypes.Count;
 			core.Regions.Capacity = core.Regions.Count;
 			core.Schools.Capacity = core.Schools.Count;
@@ -252,7 +252,7 @@ namespace EveAI
 				u.HasTypes = ReadBool(5);
 				
 				marketGroups.Add(ReadID(0), u);
-				core.MarketGroup.Add(u);
+				core.MarketGroups.Add(u);
 			}
 			
 			foreach (MarketGroup m in parents.Keys)

@@ -22,7 +22,7 @@ namespace CentralEveAI.Tests
 		[Fact]
 		public void ReadFillsTheCoreAndLinksTheRows()
 		{
-			int[] counts = { core.Units.Count, core.ProductTypes.Count, core.MarketGroup.Count, core.BlueprintTypes.Count, core.Schools.Count,
+			int[] counts = { core.Units.Count, core.ProductTypes.Count, core.MarketGroups.Count, core.BlueprintTypes.Count, core.Schools.Count,
 				core.Agents.Count, core.Stations.Count, core.SolarSystems.Count, core.Regions.Count, core.Constellations.Count, core.Celestials.Count };
 			Assert.Equal(new[] { 4, 24, 9, 2, 2, 8, 5, 8, 2, 3, 4 }, counts);
 
@@ -50,7 +50,7 @@ namespace CentralEveAI.Tests
 			Assert.Equal(TimeSpan.FromSeconds(6000), blueprint.Blueprint.ProductionTime);
 			Assert.Equal(6, blueprint.Activities.Count);
 			Assert.Null(Product("Tritanium").Activities);
-			Assert.Equal("Materials", core.MarketGroup.Find(m => m.Name == "Minerals").ParentGroup.Name);
+			Assert.Equal("Materials", core.MarketGroups.Find(m => m.Name == "Minerals").ParentGroup.Name);
 
 			Assert.Equal(new[] { "Amber", "Cinder", "Kestrel" }, Names(core.Constellations));
 			Assert.Equal(new[] { "Ashen Drift", "Verdant Reach" }, Names(core.Regions));
@@ -122,7 +122,7 @@ namespace CentralEveAI.Tests
 		[Fact]
 		public void MarketGroupChildrenAndProducts()
 		{
-			MarketGroup materials = core.MarketGroup.Find(m => m.Name == "Materials");
+			MarketGroup materials = core.MarketGroups.Find(m => m.Name == "Materials");
 			Assert.Equal(new[] { "Materials", "Ships", "Blueprints" }, Names(core.GetMarketGroupChildren(null)));
 			Assert.Equal(new[] { "Minerals", "Ice Products", "Components" }, Names(core.GetMarketGroupChildren(materials)));
 			Assert.Empty(core.GetMarketGroupProductTypes(materials));
