@@ -74,8 +74,8 @@ namespace EveAIControls
             {
                 if (entry.SolarSystemName == system.Name)
                 {
-                    string allianceName = allianceData.DataDictionary.ContainsKey((long)entry.AllianceID)
-                        ? allianceData.DataDictionary[(long)entry.AllianceID].Name
+                    string allianceName = allianceData.DataDictionary.ContainsKey(entry.AllianceID)
+                        ? allianceData.DataDictionary[entry.AllianceID].Name
                         : entry.AllianceID.ToString();
                     return entry.SolarSystemName + Environment.NewLine + "Alliance: " +
                         allianceName + Environment.NewLine +
@@ -127,7 +127,7 @@ namespace EveAIControls
             alliances = new List<AllianceDataHolder>();
             foreach (MapEntry element in liveData.Data)
             {
-                findID = (int)element.AllianceID;
+                findID = element.AllianceID;
                 AllianceDataHolder holder = alliances.Find(FindAlliance);
                 if (holder != null)
                 {
@@ -135,20 +135,19 @@ namespace EveAIControls
                 }
                 else
                 {
-                    if (allianceData.DataDictionary.ContainsKey((long)element.AllianceID))
+                    if (allianceData.DataDictionary.ContainsKey(element.AllianceID))
                     {
-                        alliances.Add(new AllianceDataHolder((int)element.AllianceID, 1, allianceData.DataDictionary[(long)element.AllianceID].Name));
+                        alliances.Add(new AllianceDataHolder(element.AllianceID, 1, allianceData.DataDictionary[element.AllianceID].Name));
                     }
                     else
                     {
-                        alliances.Add(new AllianceDataHolder((int)element.AllianceID, 1, element.AllianceID.ToString()));
+                        alliances.Add(new AllianceDataHolder(element.AllianceID, 1, element.AllianceID.ToString()));
                     }
                 }
             }
             alliances.Sort();
             factionsList.Items.Clear();
-            int systemCount;
-            systemCount = 0;
+            int systemCount = 0;
             foreach (AllianceDataHolder element in alliances)
             {
                 factionsList.Items.Add(element);
@@ -167,10 +166,10 @@ namespace EveAIControls
             public int SystemCount;
             public string Name;
 
-            public AllianceDataHolder(int AllianceID, int SystemCount, string name)
+            public AllianceDataHolder(int allianceID, int systemCount, string name)
             {
-                this.AllianceID = AllianceID;
-                this.SystemCount = SystemCount;
+                this.AllianceID = allianceID;
+                this.SystemCount = systemCount;
                 this.Name = name;
             }
 
@@ -213,28 +212,27 @@ namespace EveAIControls
             {
                 System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
                 path.AddEllipse(point.X - baseSize / 2, point.Y - baseSize / 2, baseSize, baseSize);
-                System.Drawing.Drawing2D.PathGradientBrush c = new System.Drawing.Drawing2D.PathGradientBrush(path);
-                c.CenterColor = Color.FromArgb(128, Color.Black);
-                c.SurroundColors = new Color[] { Color.Transparent };
-                g.FillRectangle(c, point.X - baseSize / 2, point.Y - baseSize / 2, baseSize, baseSize);
-                c.Dispose();
+                System.Drawing.Drawing2D.PathGradientBrush halo = new System.Drawing.Drawing2D.PathGradientBrush(path);
+                halo.CenterColor = Color.FromArgb(128, Color.Black);
+                halo.SurroundColors = new Color[] { Color.Transparent };
+                g.FillRectangle(halo, point.X - baseSize / 2, point.Y - baseSize / 2, baseSize, baseSize);
+                halo.Dispose();
                 path.Dispose();
             }
             float scaledPenSize = 1 + map.PointSize / 8f * mapEntry.SovereigntyLevel;
             float shade = scaledPenSize / 2;
-            findID = (int)mapEntry.AllianceID;
-            int allianceID = alliances.FindIndex(FindAlliance);
+            findID = mapEntry.AllianceID;
+            int allianceIndex = alliances.FindIndex(FindAlliance);
             Pen pen;
-            if (allianceID >= allianceBrushes.Count)
+            if (allianceIndex >= allianceBrushes.Count)
             {
                 pen = new Pen(Color.White, scaledPenSize);
             }
             else
             {
-                pen = new Pen(allianceBrushes[allianceID], scaledPenSize);
+                pen = new Pen(allianceBrushes[allianceIndex], scaledPenSize);
             }
-            float offset;
-            offset = map.PointSize / 2f;
+            float offset = map.PointSize / 2f;
             g.DrawRectangle(pen, point.X - offset + shade, point.Y - offset + shade, map.PointSize - shade, map.PointSize - shade);
             pen.Dispose();
             if (map.ShowNames)
@@ -273,9 +271,8 @@ namespace EveAIControls
             }
             int columnSize = e.Bounds.Height;
             e.Graphics.FillRectangle(brush, e.Bounds.Left, e.Bounds.Top, columnSize, columnSize);
-            Brush grayBrush = Brushes.LightGray;
-            float barSize = (e.Bounds.Width - columnSize) * ((float)alliances[index].SystemCount / (float)alliances[Math.Min(1, alliances.Count - 1)].SystemCount);
-            e.Graphics.FillRectangle(grayBrush, (float)(e.Bounds.Left + columnSize), (float)e.Bounds.Top, barSize, (float)e.Bounds.Height);
+            float barSize = (e.Bounds.Width - columnSize) * ((float)alliances[index].SystemCount / alliances[Math.Min(1, alliances.Count - 1)].SystemCount);
+            e.Graphics.FillRectangle(Brushes.LightGray, e.Bounds.Left + columnSize, e.Bounds.Top, barSize, e.Bounds.Height);
             e.Graphics.DrawString(alliances[index].ToString(), e.Font, Brushes.Black,
                 e.Bounds.Left + columnSize, e.Bounds.Top);
         }
