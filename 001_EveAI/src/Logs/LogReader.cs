@@ -52,13 +52,13 @@ namespace EveAI.Logs
 			if(compress)
 				stream = new System.IO.Compression.GZipStream(stream, System.IO.Compression.CompressionMode.Compress, false);
 			StreamWriter writer = new StreamWriter(stream);
-			foreach(LogEntry LE in entries)
+			foreach(LogEntry entry in entries)
 			{
 				// An entry tagged "None" is exported only when no type filter is given, because
 				// LogType.None also serves as the match-all filter.
-				if(type == LogType.None || type == LE.Type)
-					if(!(LE.Time < from || LE.Time > to))
-						writer.WriteLine("[" + LE.Time + "] (" + LE.Type + ") " + LE.Message);
+				if(type == LogType.None || type == entry.Type)
+					if(!(entry.Time < from || entry.Time > to))
+						writer.WriteLine("[" + entry.Time + "] (" + entry.Type + ") " + entry.Message);
 			}
 			// Closing the writer flushes buffered text before the stream closes.
 			writer.Close();
@@ -70,7 +70,7 @@ namespace EveAI.Logs
 			entries = new List<LogEntry>();
 			StreamReader reader;
 			string strLine;
-			LogEntry le;
+			LogEntry entry;
 			foreach(string file in Directory.GetFiles(path, SearchPattern))
 			{
 				reader = new StreamReader(file);
@@ -83,12 +83,12 @@ namespace EveAI.Logs
 					{
 						if(strLine.Length > 0)
 						{
-							le = ParseLine(strLine);
+							entry = ParseLine(strLine);
 							// Only one continuation line is joined. At end of file ReadLine gives
 							// null, and appending null leaves Message unchanged.
 							if(reader.Peek() != '[')
-								le.Message += reader.ReadLine();
-							entries.Add(le);
+								entry.Message += reader.ReadLine();
+							entries.Add(entry);
 						}
 						strLine = reader.ReadLine();
 					}
@@ -105,11 +105,11 @@ namespace EveAI.Logs
 		/// </summary>
 		private LogEntry ParseLine(string line)
 		{
-			DateTime LogTime;
+			DateTime time;
 			LogType type;
 			try
 			{
-				LogTime = DateTime.Parse(line.Substring(2, 20));
+				time = DateTime.Parse(line.Substring(2, 20));
 			}
 			catch
 			{
@@ -141,7 +141,7 @@ namespace EveAI.Logs
 					type = LogType.NotDefined;
 					break;
 			}
-			return new LogEntry(type, LogTime, line.Substring(indexOfBr + 2));
+			return new LogEntry(type, time, line.Substring(indexOfBr + 2));
 		}
 
 		/// <summary>
