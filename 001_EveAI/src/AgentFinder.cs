@@ -84,7 +84,7 @@ namespace EveAI
 		}
 		public void SortByLevelAndQuality()
 		{
-			agents.Sort(new Comparison<Agent>(SortByLevel));
+			agents.Sort(new Comparison<Agent>(SortByLevelAndQuality));
 		}
 		public void SortByDivisionAndName()
 		{
@@ -98,18 +98,16 @@ namespace EveAI
 		/// <summary>
 		/// Descending: higher level first, then higher quality within the same level.
 		/// </summary>
-		private static int SortByLevel(Agent a, Agent b)
+		private static int SortByLevelAndQuality(Agent a, Agent b)
 		{
-			int i;
-			i = b.Level.CompareTo(a.Level);
+			int i = b.Level.CompareTo(a.Level);
 			if(i == 0)
 				return b.Quality.CompareTo(a.Quality);
 			return i;
 		}
 		private static int SortByDivisionAndName(Agent a, Agent b)
 		{
-			int i;
-			i = a.Division.CompareTo(b.Division);
+			int i = a.Division.CompareTo(b.Division);
 			if(i == 0)
 				return a.Name.CompareTo(b.Name);
 			return i;
