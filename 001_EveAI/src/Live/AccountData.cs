@@ -27,17 +27,17 @@ namespace EveAI.Live
 			XmlNode rowset = resultNode["rowset"];
 
 
-			AccountEntry temp;
+			AccountEntry entry;
 			// A missing or non-numeric attribute throws partway through, leaving the list partly
 			// filled.
 			foreach(XmlNode nd in rowset.ChildNodes)
 			{
-				temp = new AccountEntry();
-				temp.CharacterID = int.Parse(nd.Attributes["characterID"].Value);
-				temp.CorporationID = int.Parse(nd.Attributes["corporationID"].Value);
-				temp.CorporationName = nd.Attributes["corporationName"].Value;
-				temp.Name = nd.Attributes["name"].Value;
-				data.Add(temp);
+				entry = new AccountEntry();
+				entry.CharacterID = int.Parse(nd.Attributes["characterID"].Value);
+				entry.CorporationID = int.Parse(nd.Attributes["corporationID"].Value);
+				entry.CorporationName = nd.Attributes["corporationName"].Value;
+				entry.Name = nd.Attributes["name"].Value;
+				data.Add(entry);
 			}
 
 

@@ -24,7 +24,7 @@ namespace EveAI.Live
 		/// </summary>
 		protected override string PersistFileNameInternal
 		{
-			get { return GetType().Name + " " + ((UpdateTime.Hour < 11 ? UpdateTime - new TimeSpan(1, 0, 0, 0) : UpdateTime)).ToShortDateString() + ".xml"; }
+			get { return GetType().Name + " " + (UpdateTime.Hour < 11 ? UpdateTime - new TimeSpan(1, 0, 0, 0) : UpdateTime).ToShortDateString() + ".xml"; }
 		}
 
 		protected override void ProcessXMLData(XmlNode resultNode)
@@ -35,19 +35,19 @@ namespace EveAI.Live
 			XmlNode rowset = resultNode["rowset"];
 
 
-			MapEntry temp;
+			MapEntry entry;
 			// All five ID fields must parse as integers, or the loop throws with the list partly
 			// filled.
 			foreach(XmlNode nd in rowset.ChildNodes)
 			{
-				temp = new MapEntry();
-				temp.SolarSystemID = int.Parse(nd.Attributes["solarSystemID"].Value);
-				temp.AllianceID = int.Parse(nd.Attributes["allianceID"].Value);
-				temp.ConstellationSovereignty = int.Parse(nd.Attributes["constellationSovereignty"].Value);
-				temp.SovereigntyLevel = int.Parse(nd.Attributes["sovereigntyLevel"].Value);
-				temp.FactionID = int.Parse(nd.Attributes["factionID"].Value);
-				temp.SolarSystemName = nd.Attributes["solarSystemName"].Value;
-				data.Add(temp);
+				entry = new MapEntry();
+				entry.SolarSystemID = int.Parse(nd.Attributes["solarSystemID"].Value);
+				entry.AllianceID = int.Parse(nd.Attributes["allianceID"].Value);
+				entry.ConstellationSovereignty = int.Parse(nd.Attributes["constellationSovereignty"].Value);
+				entry.SovereigntyLevel = int.Parse(nd.Attributes["sovereigntyLevel"].Value);
+				entry.FactionID = int.Parse(nd.Attributes["factionID"].Value);
+				entry.SolarSystemName = nd.Attributes["solarSystemName"].Value;
+				data.Add(entry);
 			}
 
 

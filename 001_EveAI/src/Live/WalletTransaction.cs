@@ -20,28 +20,28 @@ namespace EveAI.Live
 		{
 			data.Clear();
 
-			WalletTransactionEntry temp;
+			WalletTransactionEntry entry;
 			foreach(XmlNode nd in resultNode["rowset"].ChildNodes)
 			{
-				temp = new WalletTransactionEntry();
-				temp.TransactionDateTime = DateTime.Parse(nd.Attributes["transactionDateTime"].Value, EveApi.transferCulture);
-				temp.TransactionID = long.Parse(nd.Attributes["transactionID"].Value);
-				temp.Quantity = int.Parse(nd.Attributes["quantity"].Value);
-				temp.TypeName = nd.Attributes["typeName"].Value;
-				temp.TypeID = int.Parse(nd.Attributes["typeID"].Value);
-				temp.Price = double.Parse(nd.Attributes["price"].Value, EveApi.transferCulture);
-				temp.ClientName = nd.Attributes["clientName"].Value;
-				temp.StationName = nd.Attributes["stationName"].Value;
+				entry = new WalletTransactionEntry();
+				entry.TransactionDateTime = DateTime.Parse(nd.Attributes["transactionDateTime"].Value, EveApi.transferCulture);
+				entry.TransactionID = long.Parse(nd.Attributes["transactionID"].Value);
+				entry.Quantity = int.Parse(nd.Attributes["quantity"].Value);
+				entry.TypeName = nd.Attributes["typeName"].Value;
+				entry.TypeID = int.Parse(nd.Attributes["typeID"].Value);
+				entry.Price = double.Parse(nd.Attributes["price"].Value, EveApi.transferCulture);
+				entry.ClientName = nd.Attributes["clientName"].Value;
+				entry.StationName = nd.Attributes["stationName"].Value;
 				switch(nd.Attributes["transactionType"].Value)
 				{
 					case "buy":
-						temp.TransactionType = TransactionType.Buy;
+						entry.TransactionType = TransactionType.Buy;
 						break;
 					case "sell":
-						temp.TransactionType = TransactionType.Sell;
+						entry.TransactionType = TransactionType.Sell;
 						break;
 				}
-				data.Add(temp);
+				data.Add(entry);
 			}
 		}
 	}
