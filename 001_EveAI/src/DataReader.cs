@@ -583,24 +583,23 @@ namespace EveAI
 		}
 		
 		int ReadID(int index) {
-			string a = currentLine[index];
+			string value = currentLine[index];
 			// int.MinValue marks an empty cell; callers compare against it.
-			if(a == "")
+			if(value == "")
 				return int.MinValue;
-			return int.Parse(a, readInfo);
+			return int.Parse(value, readInfo);
 		}
 
 		double ReadDouble(int index) {
-			string a = currentLine[index];
+			string value = currentLine[index];
 			// An empty cell and an explicit zero both read as 0.
-			if(a == "")
+			if(value == "")
 				return 0;
-			return double.Parse(a, readInfo);
+			return double.Parse(value, readInfo);
 		}
 		
 		System.TimeSpan ReadTime(int index) {
-			double value = ReadDouble(index);
-			return System.TimeSpan.FromSeconds(value);
+			return System.TimeSpan.FromSeconds(ReadDouble(index));
 		}
 
 		bool ReadBool(int index) {
