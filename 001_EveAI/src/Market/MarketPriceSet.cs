@@ -124,12 +124,12 @@ namespace EveAI.Market
 			
 			document.Load(Path.Combine(Environment.CurrentDirectory, "ItemPrices.xml"));
 			
-			foreach(XmlNode a in document.DocumentElement.ChildNodes) {
+			foreach(XmlNode node in document.DocumentElement.ChildNodes) {
 				// A name not found in the core gives a null key and throws. Existing prices are
 				// overwritten.
-				ProductType product = FindProductByName(a.Attributes["Name"].Value);
+				ProductType product = FindProductByName(node.Attributes["Name"].Value);
 				
-				marketPrices[product] = double.Parse(a.Attributes["Price"].Value);
+				marketPrices[product] = double.Parse(node.Attributes["Price"].Value);
 			}
 		}
 	}
