@@ -66,17 +66,17 @@ namespace EveAI.Stuff
 			
 			// Offsets so far are relative to the first data byte. For example, with 47 header
 			// bytes, an entry after a 100-byte first file starts at 147.
-			for(int ii = 0; ii < length; ++ ii) {
-				tmp[ii].Offset += currentOffset;
+			for(int index = 0; index < length; ++ index) {
+				tmp[index].Offset += currentOffset;
 			}
 			
 			entries = tmp;
 		}
 
 		public void SaveEntryAs(StuffFileEntry entry, string fileName) {
-			System.IO.Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(fileName)));
 			// CreateNew throws IOException if the target file already exists.
-			System.IO.Stream file = new FileStream(fileName, FileMode.CreateNew);
+			Stream file = new FileStream(fileName, FileMode.CreateNew);
 			
 			byte[] buffer = new byte[entry.Length];
 			fileStream.Position = entry.Offset;
@@ -94,13 +94,13 @@ namespace EveAI.Stuff
 		/// Little-endian: the bytes 0x10 0x00 0x00 0x00 give 16.
 		/// </summary>
 		private static int ReadInt(Stream stream) {
-			int a = 0;
-			a += stream.ReadByte();
-			a += stream.ReadByte() << 8;
-			a += stream.ReadByte() << 16;
-			a += stream.ReadByte() << 24;
+			int value = 0;
+			value += stream.ReadByte();
+			value += stream.ReadByte() << 8;
+			value += stream.ReadByte() << 16;
+			value += stream.ReadByte() << 24;
 
-			return a;
+			return value;
 		}
 	}
 }
