@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using EveAI;
 using EveAI.Market;
-using System.ComponentModel.Design;
-using System.Windows.Forms.Design;
 
 
 namespace CentralEveAI

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using EveAI;
 using EveAI.Market;
 using System.Linq;
-using System.ComponentModel.Design;
-using System.Windows.Forms.Design;
 
 
 namespace CentralEveAI
