@@ -545,10 +545,10 @@ namespace EveAI
 				p.ChanceOfReverseEngineering = (float) ReadDouble(12);
 				p.MaxProductionLimit = (int) ReadDouble(13);
 				
-				ProductType found = types[ReadID(0)];
+				ProductType blueprintItem = types[ReadID(0)];
 				
-				p.Product.CorrespondingBlueprint = found;
-				found.Blueprint = p;
+				p.Product.CorrespondingBlueprint = blueprintItem;
+				blueprintItem.Blueprint = p;
 				core.BlueprintTypes.Add(p);
 			}
 			
