@@ -69,10 +69,10 @@ namespace CentralEveAI
 			// Clearing or repopulating the list can leave no selection, and nothing is
 			// recalculated then.
 			if (productItem == null) return;
-			PriceItem prices= market.CalculatePrice(productItem);
+			PriceItem price= market.CalculatePrice(productItem);
 			// Example: 1234567.5 shows as "1,234,567.50 ISK" and zero as "0.00 ISK".
-			dataOut.Text=prices.TotalPrice.ToString("###,###,###,##0.00 ISK");
-			priceData.SelectedObject=prices.SubItems.ToArray();
+			dataOut.Text=price.TotalPrice.ToString("###,###,###,##0.00 ISK");
+			priceData.SelectedObject=price.SubItems.ToArray();
 		}
 	}
 }
